@@ -65,6 +65,7 @@ public class SlidePresentation : MonoBehaviour {
 	public void ContinueButton () {
 		// On the last slide, Continue closes the presentation and shows the legend.
 		if (currentSlide == textSlides.Length-1) {
+			gameHandler.TurnOnAllGUI ();
 			gameObject.SetActive (false);
 			objRefs.legendObj.SetActive (true);
 		} else {

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class ObjRefs : MonoBehaviour {
+
+	public GameHandler handler;
+	public GameObject legendObj;
+}
