@@ -22,10 +22,9 @@ public class PointOfInterest : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		//get the nav point
-        Transform[] allChildrenTemp = GetComponentsInChildren<Transform>();
         // GetComponentsInChildren includes this object itself, so it is picked if tagged navpoint.
         // The first match serves as both nav point and default viewing point.
-        foreach (Transform ch in allChildrenTemp) {
+        foreach (Transform ch in GetComponentsInChildren<Transform>()) {
             if (ch.tag == "navpoint") {
                 navPoint = ch.gameObject;
                 viewingPoint = ch;
