@@ -86,7 +86,7 @@ public class PointOfInterest : MonoBehaviour {
 		// A navpoint-tagged object searches its siblings through the parent, but challenges still
 		// come from its own children only.
 		if (this.tag == "navpoint") {
-			allChildren = transform.parent.transform.GetComponentsInChildren<Transform>();
+			allChildren = transform.parent.GetComponentsInChildren<Transform>();
 		} else {
 			allChildren = GetComponentsInChildren<Transform>();
 		}
